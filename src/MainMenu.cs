@@ -1,0 +1,126 @@
+using System;
+
+using UnityEngine;
+
+[Serializable]
+public class MainMenu : MonoBehaviour
+{
+	public bool isNewGame;
+	
+	public bool isLevels;
+	
+	public bool isOptions;
+	
+	public bool isAbout;
+	
+	public bool isQuit;
+	
+	public bool isBack;
+	
+	public Material[] materials;
+	
+	public GameObject Cam;
+	
+	public AudioClip myClip;
+	
+	public MainMenu()
+	{
+	}
+	
+	public virtual void OnMouseOver()
+	{
+		renderer.material = materials[1];
+	}
+	
+	public virtual void OnMouseEnter()
+	{
+		audio.PlayOneShot(myClip);
+	}
+	
+	public virtual void OnMouseExit()
+	{
+		renderer.material = materials[0];
+	}
+	
+	/// <summary>
+	/// The flags are tested in order and the first true one wins. Camera x positions are 0 main,
+	/// -50 about, -100 options, 50 levels and -150 while loading.
+	/// </summary>
+	public virtual System.Collections.IEnumerator OnMouseDown()
+	{
+		if (isNewGame)
+		{
+			int currentSelection = -150;
+			Vector3 temp = Cam.transform.position;
+			temp.x = currentSelection;
+			Cam.transform.position = temp;
+			AsyncOperation async = Application.LoadLevelAsync("1");
+			yield return async;
+		}
+		else
+		{
+			if (isOptions)
+			{
+				int currentSelection = -100;
+				Vector3 temp = Cam.transform.position;
+				temp.x = currentSelection;
+				Cam.transform.position = temp;
+			}
+			else
+			{
+				if (isQuit)
+				{
+					Application.Quit();
+				}
+				else
+				{
+					if (isBack)
+					{
+						int currentSelection = 0;
+						Vector3 temp = Cam.transform.position;
+						temp.x = currentSelection;
+						Cam.transform.position = temp;
+					}
+					else
+					{
+						if (isAbout)
+						{
+							int currentSelection = -50;
+							Vector3 temp = Cam.transform.position;
+							temp.x = currentSelection;
+							Cam.transform.position = temp;
+						}
+						else
+						{
+							if (isLevels)
+							{
+								int currentSelection = 50;
+								Vector3 temp = Cam.transform.position;
+								temp.x = currentSelection;
+								Cam.transform.position = temp;
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+	
+	public virtual void Start()
+	{
+		// This one-shot flag opens the menu at the level list. Resetting it to 0 makes the next
+		// menu load start at x 0.
+		if (PlayerPrefs.GetInt("goToLevelSelect") == 1)
+		{
+			int currentSelection = 50;
+			Vector3 temp = Cam.transform.position;
+			temp.x = currentSelection;
+			Cam.transform.position = temp;
+			PlayerPrefs.SetInt("goToLevelSelect", 0);
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+
+using UnityEngine;
+
+[Serializable]
+public class Trambuline : MonoBehaviour
+{
+	private bool bounce;
+	
+	public static float startBounce;
+	
+	private GameObject @object;
+	
+	public Transform EffectPrefab;
+	
+	public AudioClip BounceClip;
+	
+	public Trambuline()
+	{
+	}
+	
+	/// <summary>
+	/// The collision only records the other object. The sound and effect run in the next Update at
+	/// its position then, and only the last collision in a frame gets them.
+	/// </summary>
+	public virtual void OnCollisionEnter(Collision other)
+	{
+		bounce = true;
+		@object = other.gameObject;
+	}
+	
+	public virtual void Update()
+	{
+		if (bounce)
+		{
+			audio.PlayOneShot(BounceClip);
+			Quaternion rot = @object.transform.rotation;
+			Vector3 pos = @object.transform.position;
+			Instantiate(EffectPrefab, pos, rot);
+			bounce = false;
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

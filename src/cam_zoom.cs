@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class cam_zoom : MonoBehaviour {
+	public int zoom = -20;
+	public int normal = 60;
+	public float smooth = 5;
+	bool isZoomed;
+
+	
+	// Update is called once per frame
+	
+	void Update () {
+	
+		bool True = true;
+	
+	// The middle mouse button toggles the zoom. Each press moves x by the zoom value or back
+	// again, so the two states stay paired.
+	if(Input.GetMouseButtonDown(2)){
+		
+				isZoomed = !isZoomed;
+		
+		
+		if(isZoomed == True){
+		
+		float tmp = transform.position.x +zoom;
+			
+			Vector3 cp = transform.position;
+			
+			cp.x = tmp;
+			
+			transform.position = cp;	
+			}
+			
+		else{
+		
+		float tmp = transform.position.x -zoom;
+			
+			Vector3 cp = transform.position;
+			
+			cp.x = tmp;
+			
+			transform.position = cp;	
+	}
+	}
+			
+	}
+}

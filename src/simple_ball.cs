@@ -1,0 +1,61 @@
+using UnityEngine;
+
+[System.Serializable]
+public class simple_ball : MonoBehaviour {
+	public bool destroy = false;
+	public Vector3 cPos;
+	public int Points;
+	private bool gave;
+	public static int CurrentScore;
+	public bool Picked=false;
+	public Transform EffectPrefab;
+	public AudioClip DropSound;
+
+	
+	public virtual void Awake (){cPos = transform.position;}
+	
+	/// <summary>
+	/// Adds Points to the shared static total once, on this block's first frame.
+	/// </summary>
+	public virtual void Update (){if (!gave) {
+			CurrentScore += Points;
+			gave = true;
+		}}
+	
+	public virtual void OnCollisionEnter (Collision collision){
+	string tag = collision.gameObject.tag;
+	{
+		string _switch1 = tag;
+		if (_switch1 == "ball" || _switch1 == "simple_ball") {
+	// Picked keeps repeated contacts from replaying the sound and effect; OnCollisionExit clears
+	// it.
+	if(!Picked){
+				audio.PlayOneShot(DropSound);
+				Picked = true;
+				Quaternion gQuat = this.transform.rotation;
+				Vector3 gVec3 = this.transform.position;
+				Instantiate(EffectPrefab, gVec3, gQuat);	
+				this.rigidbody.useGravity = true;	
+	}
+	
+	}
+		else if (_switch1 == "Terrain") {
+	 // gave is true after the first Update, so this guards only contacts before then.
+	 if(gave) {
+		audio.PlayOneShot(DropSound);
+				Quaternion tq = this.transform.rotation;
+				Vector3 tt = this.transform.position;
+				Instantiate(EffectPrefab, tt, tq);	
+				this.rigidbody.useGravity = true;
+				Picked = true;
+				}
+	}
+	}
+	
+	}
+	
+	
+	public virtual void OnCollisionExit (Collision collisionInfo){Picked = false;}
+	
+	public virtual void Main (){}
+}
