@@ -273,7 +273,7 @@ public class game : MonoBehaviour {
 		
 		}
 		
-	void ResetGame(){	
+	public void ResetGame(){	
 		gameOver = false;
 		levelWon = false;
 		check = false;

@@ -96,7 +96,7 @@ public class wall : MonoBehaviour
 
     public virtual void playRandomEffect()
     {
-        i = UnityEngine.Random.Range(0, 7);
+        i = UnityEngine.Random.Range(0, 8);
         {
             int key = i;
             if (key == 0)
