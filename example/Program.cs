@@ -17,10 +17,22 @@ public static class Program
 	/// <summary>Starts the game afresh and feeds it one host event a line.</summary>
 	public static void Run(TextReader input, TextWriter output)
 	{
+		Start(output);
+		Feed(input, output);
+	}
+
+	/// <summary>A new launch: every scene registered and the first loaded.</summary>
+	public static void Start(TextWriter output)
+	{
 		Engine.Reset();
 		Debug.Out = output;
 		Scenes.Register();
 		Engine.Load(0, false);
+	}
+
+	/// <summary>Runs the host events, one a line, until the input or the game ends.</summary>
+	public static void Feed(TextReader input, TextWriter output)
+	{
 		string line;
 		while (!Engine.quit && (line = input.ReadLine()) != null)
 		{
@@ -33,11 +45,12 @@ public static class Program
 	static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
 	/// <summary>The newest scene object of that name.</summary>
-	static GameObject Named(string name) => Engine.Objects.LastOrDefault(o => o.name == name);
+	public static GameObject Named(string name) => Engine.Objects.LastOrDefault(o => o.name == name);
 
 	static bool Event(string[] w, TextWriter output)
 	{
-		int button = w.Length > 1 && w[0] != "point" ? int.TryParse(w[1], out int b) ? b : -1 : 0;
+		int button = 0;
+		if ((w[0] == "press" || w[0] == "release") && w.Length > 1 && !int.TryParse(w[1], out button)) return false;
 		switch (w[0])
 		{
 			case "wait":
@@ -50,8 +63,8 @@ public static class Program
 			case "point" when w.Length == 2 && Named(w[1]) != null && Engine.MainCamera != null:
 				Input.mousePosition = Engine.MainCamera.WorldToScreenPoint(Named(w[1]).transform.position);
 				return true;
-			case "press" when button >= 0:
-			case "release" when button >= 0:
+			case "press":
+			case "release":
 				Input.SetButton(button, w[0] == "press");
 				return true;
 			case "axis" when w.Length == 2:
