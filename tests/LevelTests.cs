@@ -155,6 +155,7 @@ public class LevelTests
 	[Fact]
 	public void ClearingLevelOneSavesItsBestAndOpensLevelTwo()
 	{
+		wall.CurrentScore = 0;
 		Level(1);
 		Assert.Contains("texture help, [close]", Host.Feed("wait"));
 		Host.Feed("point 359 118", "press", "wait", "release", "wait");
