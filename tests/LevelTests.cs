@@ -180,6 +180,9 @@ public class LevelTests
 		PlayerPrefs.SetInt("Highest Level", 5);
 		Host.Feed(Host.Shot);
 		RestAllBlocks();
+		float z = Camera.position.z;
+		Assert.DoesNotContain("scright", Host.Feed("point 700 270", "wait 5"));
+		Assert.Equal(z, Camera.position.z);
 		Assert.StartsWith("[3]", Host.Feed("point 354 197", "press", "wait"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("2"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Highest Level"));
