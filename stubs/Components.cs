@@ -96,7 +96,7 @@ namespace UnityEngine
 				if (col.Hit(ray, out float distance) && distance < best)
 				{
 					best = distance;
-					hit = new RaycastHit { collider = col, distance = distance, point = ray.origin + ray.direction * distance };
+					hit = new RaycastHit { collider = col };
 				}
 			return hit.collider != null;
 		}

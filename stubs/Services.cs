@@ -209,12 +209,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue = "") => Data.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 		public static void SetString(string key, string value) => Save(key, value);
 		public static bool HasKey(string key) => Data.ContainsKey(key);
-
-		public static void DeleteAll()
-		{
-			data = new Dictionary<string, object>();
-			File.Delete(file);
-		}
 	}
 
 	public static class Debug

@@ -5,18 +5,12 @@ using Xunit;
 
 public class ExtrasTests
 {
-	static void Level(int n)
-	{
-		Host.Begin(n.ToString());
-		Host.Feed("wait");
-	}
-
 	static float Y(string name) => Host.Named(name).transform.position.y;
 
 	[Fact]
 	public void PickupCollectsOnceFromABallOrBlockThenLosesItsScript()
 	{
-		Level(2);
+		Host.Level(2);
 		wall.CurrentScore = 0;
 		Host.Feed("trigger pickup terrain", "wait");
 		Assert.True(Host.Get<Renderer>("pickup").enabled);
@@ -34,7 +28,7 @@ public class ExtrasTests
 	[Fact]
 	public void ScoreManagerScoresAKnockedOutWallAndCollectsAsAPickup()
 	{
-		Level(2);
+		Host.Level(2);
 		ScoreManager.CurrentScore = 0;
 		Host.Feed("rest wall1 0 0.5 20", "wait 3");
 		Assert.Equal(100, ScoreManager.CurrentScore);
@@ -54,7 +48,7 @@ public class ExtrasTests
 	public void SimpleBallScoresOnItsFirstFrameAndFallsWhenHit()
 	{
 		simple_ball.CurrentScore = 0;
-		Level(2);
+		Host.Level(2);
 		Host.Feed("wait 3");
 		Assert.Equal(10, simple_ball.CurrentScore);
 		Host.Feed("hit simple_ball ball(Clone)", "hit simple_ball ball(Clone)");
@@ -67,7 +61,7 @@ public class ExtrasTests
 	[Fact]
 	public void HitBalloonDropsItsBasketClimbsAndResetsWithANewOne()
 	{
-		Level(3);
+		Host.Level(3);
 		var basket = Host.Named("basket(Clone)");
 		Assert.Same(Host.Named("baloon").transform, basket.transform.parent);
 		Host.Feed("hit baloon ball(Clone)", "wait 50");
@@ -87,7 +81,7 @@ public class ExtrasTests
 	[Fact]
 	public void FixedStepBalloonCountsOnlyTheTaggedBall()
 	{
-		Level(2);
+		Host.Level(2);
 		float z = Host.Named("baloon").transform.position.z;
 		Host.Feed("hit baloon terrain", "wait 10");
 		Assert.Equal(z + 0.1f, Host.Named("baloon").transform.position.z, 3);
@@ -102,7 +96,7 @@ public class ExtrasTests
 	[Fact]
 	public void GreenBalloonDropsItsBasketOnSpace()
 	{
-		Level(2);
+		Host.Level(2);
 		baloon2Script.Picked = false;
 		Host.Feed("hit green_basket(Clone) terrain");
 		Assert.True(baloon2Script.Picked);
@@ -117,7 +111,7 @@ public class ExtrasTests
 	[Fact]
 	public void DriftingBalloonMovesAndBobs()
 	{
-		Level(20);
+		Host.Level(20);
 		Assert.Contains("\n10\n", Host.Feed("wait 9"));
 		Assert.Equal(-7.8f, Host.Named("baloon_drift").transform.position.z, 2);
 		Assert.Equal(14.1f, Y("baloon_drift"), 2);
@@ -126,7 +120,7 @@ public class ExtrasTests
 	[Fact]
 	public void TrampolineBouncesNextFrameAndTiltsByDrag()
 	{
-		Level(2);
+		Host.Level(2);
 		Host.Feed("hit trampoline ball(Clone)");
 		Assert.Empty(Host.Get<AudioSource>("trampoline").played);
 		Host.Feed("wait");
@@ -145,7 +139,7 @@ public class ExtrasTests
 	[Fact]
 	public void CharactersReactToALossAndSceneryLoops()
 	{
-		Level(2);
+		Host.Level(2);
 		Assert.Equal("dance", Host.Get<Animation>("drew_dancing").playing);
 		Assert.Equal(1.2f, Host.Get<Animation>("drew_dancing")["dance"].speed);
 		Assert.Equal(0.4f, Host.Get<Animation>("drew_sitting")["sitting"].speed);
@@ -171,7 +165,7 @@ public class ExtrasTests
 	[Fact]
 	public void FileTestWritesTwoLinesAndReadsThemBack()
 	{
-		Level(2);
+		Host.Level(2);
 		File.Delete("testWrite.txt");
 		Assert.Contains("Path=testWrite.txt", Host.Feed("key r", "wait"));
 		Assert.Equal(new[] { "Line to write", "Another Line" }, File.ReadAllLines("testWrite.txt"));

@@ -18,6 +18,13 @@ static class Host
 		if (scene != null) Engine.Load(Engine.SceneIndex(scene), true);
 	}
 
+	/// <summary>Launches the game into a level and runs its first frame.</summary>
+	public static void Level(int n)
+	{
+		Begin(n.ToString());
+		Feed("wait");
+	}
+
 	/// <summary>Feeds the lines and returns what they printed.</summary>
 	public static string Feed(params string[] lines)
 	{

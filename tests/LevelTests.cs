@@ -4,12 +4,6 @@ using Xunit;
 
 public class LevelTests
 {
-	static void Level(int n)
-	{
-		Host.Begin(n.ToString());
-		Host.Feed("wait");
-	}
-
 	static Transform Camera => Host.Named("Main Camera").transform;
 
 	/// <summary>Knocks every block of the level away from its place.</summary>
@@ -22,7 +16,7 @@ public class LevelTests
 	[Fact]
 	public void CatapultShotReleasesTheBallAndLoadsANewOne()
 	{
-		Level(2);
+		Host.Level(2);
 		var first = Host.Named("ball(Clone)");
 		Assert.True(first.rigidbody.isKinematic);
 		Assert.Same(Host.Named("scoop").transform, first.transform.parent);
@@ -49,7 +43,7 @@ public class LevelTests
 	[Fact]
 	public void LimiterDragTurnsTheAimInStepsOfFiveWithinItsRange()
 	{
-		Level(2);
+		Host.Level(2);
 		Assert.Contains("angle_sign=5", Host.Feed("point limiter", "press", "axis 0.1", "wait"));
 		Assert.Contains("angle_sign=15", Host.Feed("wait 2"));
 		Assert.Equal(15, Host.Named("limiter").transform.rotation.eulerAngles.x, 2);
@@ -67,7 +61,7 @@ public class LevelTests
 	[Fact]
 	public void AimSliderSetsTheAngleByStrictBands()
 	{
-		Level(2);
+		Host.Level(2);
 		Host.Feed("point aim_slider", "press", "axis 1.25", "wait 2");
 		Assert.Equal(-1, Host.Named("aim_slider").transform.position.z);
 		Assert.Equal(0, scoop.limitAngle);
@@ -85,7 +79,7 @@ public class LevelTests
 	[Fact]
 	public void ForceSliderSetsForceAndStrengthByBands()
 	{
-		Level(2);
+		Host.Level(2);
 		Assert.Equal(100, scoop.shootForce);
 		Assert.Contains("strength_sign=50", Host.Feed("point force_slider", "press", "axis 5", "wait"));
 		Assert.Equal(150, scoop.shootForce);
@@ -101,10 +95,10 @@ public class LevelTests
 	[Fact]
 	public void CatapultBodyClickStopsTheNextShotButNotWhileHelpIsOpen()
 	{
-		Level(1);
+		Host.Level(1);
 		Host.Click("catapult");
 		Assert.Empty(Host.Get<AudioSource>("Main Camera").played);
-		Level(2);
+		Host.Level(2);
 		Host.Click("catapult");
 		Assert.Equal("catapult", Host.Get<AudioSource>("Main Camera").played.Single().name);
 		Assert.False(scoop.canShoot);
@@ -117,7 +111,7 @@ public class LevelTests
 	[Fact]
 	public void BallCountsAsStoppedAwayFromItsStartAndSoundsOnHits()
 	{
-		Level(2);
+		Host.Level(2);
 		Host.Feed("point scoop", "press", "wait", "release", "wait 20", "trigger scoop catapult_stop", "wait");
 		Assert.True(ball.isMoving);
 		Host.Feed("rest ball(Clone) 0 0 1", "wait");
@@ -136,7 +130,7 @@ public class LevelTests
 	[Fact]
 	public void BlocksCountOnceWhenKnockedOutAndSoundByWhatHitsThem()
 	{
-		Level(2);
+		Host.Level(2);
 		wall.CurrentScore = 0;
 		Host.Feed("rest wall1 0 0.6 12.1", "wait 2");
 		Assert.Equal(3, game.wallNo);
@@ -156,7 +150,7 @@ public class LevelTests
 	public void ClearingLevelOneSavesItsBestAndOpensLevelTwo()
 	{
 		wall.CurrentScore = 0;
-		Level(1);
+		Host.Level(1);
 		Assert.Contains("texture help, [close]", Host.Feed("wait"));
 		Host.Feed("point 359 118", "press", "wait", "release", "wait");
 		Host.Feed(Host.Shot);
@@ -175,7 +169,7 @@ public class LevelTests
 	[Fact]
 	public void ALowerScoreKeepsTheSavedBestAndHigherLevel()
 	{
-		Level(2);
+		Host.Level(2);
 		PlayerPrefs.SetInt("2", 1000);
 		PlayerPrefs.SetInt("Highest Level", 5);
 		Host.Feed(Host.Shot);
@@ -191,7 +185,7 @@ public class LevelTests
 	[Fact]
 	public void LevelFailsNineSecondsAfterTheLastBallStopsAndRetryReloads()
 	{
-		Level(2);
+		Host.Level(2);
 		for (int i = 0; i < 3; i++) Host.Feed(Host.Shot);
 		Assert.DoesNotContain("failed", Host.Feed("wait 385"));
 		Assert.Contains("failed, [retry]", Host.Feed("wait 10"));
@@ -206,7 +200,7 @@ public class LevelTests
 	[Fact]
 	public void ClearingLevelTwentyCompletesTheGame()
 	{
-		Level(20);
+		Host.Level(20);
 		Host.Feed(Host.Shot);
 		Assert.Contains("gcomplete, [playagain]", RestAllBlocks());
 		Assert.Contains("[MainMenu]", Host.Feed("point 354 197", "press", "wait"));
@@ -217,7 +211,7 @@ public class LevelTests
 	[Fact]
 	public void CameraPansAtTheScreenEdgesAndZooms()
 	{
-		Level(2);
+		Host.Level(2);
 		Assert.Contains("scright", Host.Feed("point 700 270", "wait 10"));
 		Assert.Equal(4.5f, Camera.position.z, 2);
 		Host.Feed("wait 400");
@@ -235,7 +229,7 @@ public class LevelTests
 	[Fact]
 	public void LevelTextsAndBallIconsFollowTheGame()
 	{
-		Level(3);
+		Host.Level(3);
 		Assert.Contains("score_sign=0 balls_left_sign=3 level_number_sign=3 forms_left_sign=3 strength_sign=30 angle_sign=0", Host.Feed("wait"));
 		Host.Feed(Host.Shot);
 		Assert.Null(Host.Named("ball_icon2"));
