@@ -17,23 +17,14 @@ namespace Boo.Lang.Runtime
 		/// <summary>Applies an operator to boxed numbers: int with int stays int, with a float it is float.</summary>
 		public static object InvokeBinaryOperator(string operatorName, object lhs, object rhs)
 		{
-			if (lhs is int a && rhs is int b)
-				switch (operatorName)
-				{
-					case "op_Addition": return a + b;
-					case "op_Multiply": return a * b;
-					case "op_Division": return a / b;
-					case "op_Modulus": return a % b;
-					case "op_GreaterThanOrEqual": return a >= b;
-				}
-			float x = Convert.ToSingle(lhs), y = Convert.ToSingle(rhs);
+			dynamic a = lhs, b = rhs;
 			switch (operatorName)
 			{
-				case "op_Addition": return x + y;
-				case "op_Multiply": return x * y;
-				case "op_Division": return x / y;
-				case "op_Modulus": return x % y;
-				case "op_GreaterThanOrEqual": return x >= y;
+				case "op_Addition": return a + b;
+				case "op_Multiply": return a * b;
+				case "op_Division": return a / b;
+				case "op_Modulus": return a % b;
+				case "op_GreaterThanOrEqual": return a >= b;
 			}
 			throw new ArgumentException("No operator " + operatorName);
 		}
