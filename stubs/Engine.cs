@@ -79,7 +79,6 @@ namespace UnityEngine
 		public static void Load(int index, bool sendLoaded)
 		{
 			foreach (var o in objects.ToList()) Kill(o);
-			objects.Clear();
 			routines.Clear();
 			hover = pressed = null;
 			GUI.enabled = true;
@@ -174,7 +173,7 @@ namespace UnityEngine
 			MouseMessages();
 			foreach (var mb in Behaviours()) Send(mb, "Update", null);
 			foreach (var r in routines.ToList())
-				if (r.owner.destroyed || r.owner.gameObject.destroyed) routines.Remove(r);
+				if (r.owner.destroyed) routines.Remove(r);
 				else if (Ready(r)) Resume(r);
 			GUI.Clear();
 			foreach (var mb in Behaviours())

@@ -93,11 +93,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null);
 
-		public void SendMessage(string methodName, object value)
-		{
-			foreach (var mb in components.OfType<MonoBehaviour>().ToList())
-				Engine.Send(mb, methodName, value);
-		}
+		public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value);
 
 		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && !o.destroyed);
 		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
