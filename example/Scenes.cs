@@ -7,13 +7,6 @@ public static class Scenes
 {
 	public static void Register()
 	{
-		Engine.AddScene("SplashScreen", () =>
-		{
-			var screen = Make("splash_screen").AddComponent<SplashScreen>();
-			screen.fadeOutTexture = new Texture2D("blank");
-			screen.LevelToLoad = "splash";
-			Settings(null);
-		});
 		Engine.AddScene("splash", () =>
 		{
 			Make("splash").AddComponent<splash>().txtr = new Texture("splash_logo");
@@ -22,6 +15,13 @@ public static class Scenes
 		Engine.AddScene("splash2", () =>
 		{
 			Make("splash2").AddComponent<splash2>().txtr = new Texture("splash2_logo");
+			Settings(null);
+		});
+		Engine.AddScene("MenuScene", () =>
+		{
+			var screen = Make("splash_screen").AddComponent<SplashScreen>();
+			screen.fadeOutTexture = new Texture2D("blank");
+			screen.LevelToLoad = "MainMenu";
 			Settings(null);
 		});
 		Engine.AddScene("MainMenu", Menu);
@@ -153,7 +153,7 @@ public static class Scenes
 		Make("ballstart", 0, 3, 0);
 		Solid("catapult_stop", 0, 5, 4, 0.2f, 0.2f, 0.2f);
 		var limiter = Solid("limiter", 0, 1, -6, 1, 2, 1, "limit");
-		var arm = Solid("scoop", 0, 1, 0, 1, 3, 1).AddComponent<scoop>();
+		var arm = Solid("scoop", 0, 1, 0, 1, 3, 1, "scoop").AddComponent<scoop>();
 		arm.ball = ball;
 		arm.limiter = limiter;
 		arm.ball_effect = effect;
@@ -162,7 +162,7 @@ public static class Scenes
 		arm.MyClip = Clip("aim_click");
 		arm.icons = Materials("scoop", "scoop_hover");
 		arm.gSkin = new GUISkin();
-		var body = Solid("catapult", 0, 0, -3.5f, 1, 1.5f, 2, "scoop").AddComponent<fire>();
+		var body = Solid("catapult", 0, 0, -3.5f, 1, 1.5f, 2).AddComponent<fire>();
 		body.mCam = cam.transform;
 		body.kamera = cam;
 		body.CatapultClip = Clip("catapult");
@@ -228,8 +228,12 @@ public static class Scenes
 		simpleScript.DropSound = Clip("drop");
 
 		Balloons(n);
-		Trampoline("trampoline", "Trampoline", 6, effect).AddComponent<trampoline_aim>().mCam = cam.transform;
-		Trampoline("trampoline2", "Trampoline2", 8, effect).AddComponent<trampoline_aim2>().mCam = cam.transform;
+		var tilt = Trampoline("trampoline", "Trampoline", 6, effect).AddComponent<trampoline_aim>();
+		tilt.mCam = cam.transform;
+		tilt.MyClip = Clip("slider");
+		var tilt2 = Trampoline("trampoline2", "Trampoline2", 8, effect).AddComponent<trampoline_aim2>();
+		tilt2.mCam = cam.transform;
+		tilt2.MyClip = Clip("slider");
 
 		Character<dan_end_level>("dan", -10, "idle", "happy", "next_time");
 		Character<drew_end_level>("drew", -12, "idle", "happy", "next_time");

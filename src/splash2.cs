@@ -17,7 +17,7 @@ public class splash2 : MonoBehaviour
         // first 2.
         if (!(Time.realtimeSinceStartup <= 5f))
         {
-            Application.LoadLevel("MainMenu");
+            Application.LoadLevel("MenuScene");
         }
     }
 

@@ -190,7 +190,7 @@ namespace UnityEngine
 		public float speed = 1;
 	}
 
-	/// <summary>Holds a state for each clip the host adds, and the clip asked for last.</summary>
+	/// <summary>Holds a state for each clip the host adds, and the clip asked for last; a scene load plays the default clip.</summary>
 	public class Animation : Component
 	{
 		public WrapMode wrapMode;

@@ -87,6 +87,7 @@ namespace UnityEngine
 			scenes[index].build();
 			var created = awaiting;
 			awaiting = null;
+			foreach (var animation in Objects.Select(o => o.animation).Where(a => a != null && a.clip != null)) animation.Play(animation.clip.name);
 			foreach (var mb in created) Send(mb, "Awake", null);
 			if (sendLoaded)
 				foreach (var mb in Behaviours()) Send(mb, "OnLevelWasLoaded", index);

@@ -129,7 +129,7 @@ public class ExtrasTests
 		Host.Feed("point trampoline", "press", "axis 1", "wait 3");
 		Assert.Equal(70, Host.Named("trampoline").transform.rotation.eulerAngles.x, 2);
 		Assert.Equal(0, Host.Named("trampoline2").transform.rotation.eulerAngles.x, 2);
-		Assert.Equal(2, Host.Get<AudioSource>("trampoline").played.Count);
+		Assert.Equal("slider", Host.Get<AudioSource>("trampoline").played.Last().name);
 		Host.Feed("axis -1", "wait 6", "axis 0", "release", "wait");
 		Assert.Equal(-60, Host.Get<trampoline_aim>("trampoline").limitAngle);
 		Host.Feed("point trampoline2", "press", "axis -1", "wait");
@@ -146,10 +146,11 @@ public class ExtrasTests
 		Assert.Equal(0.3f, Host.Get<Animation>("windmill")["idle"].speed);
 		Assert.Equal(0.8f, Host.Get<Animation>("flag")["ambiant"].speed);
 		Assert.Equal(6, Host.Get<Animation>("buterfly")["buterfly"].speed);
+		Assert.Equal("buterfly", Host.Get<Animation>("buterfly").playing);
+		Assert.Equal(new Vector3(90, 89.4f, 0), Host.Named("aim").transform.rotation.eulerAngles);
 		Assert.Equal(WrapMode.Loop, Host.Get<Animation>("flag").wrapMode);
 		Host.Feed("wait 9");
-		Quaternion swing = Host.Named("aim").transform.rotation, expected = Quaternion.Euler(90, 90, 6);
-		Assert.Equal(1, System.Math.Abs(swing.x * expected.x + swing.y * expected.y + swing.z * expected.z + swing.w * expected.w), 3);
+		Assert.Equal(new Vector3(90, 84, 0), Host.Named("aim").transform.rotation.eulerAngles);
 		Host.Feed("wait 120");
 		Assert.InRange(Host.Named("cloud").transform.position.z, -10, -9);
 		for (int i = 0; i < 3; i++) Host.Feed(Host.Shot);

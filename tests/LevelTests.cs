@@ -93,19 +93,17 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void CatapultBodyClickStopsTheNextShotButNotWhileHelpIsOpen()
+	public void FireSoundsForAClickOnTheArmOnlyWhileTheHelpIsClosed()
 	{
 		Host.Level(1);
-		Host.Click("catapult");
+		Host.Click("scoop");
 		Assert.Empty(Host.Get<AudioSource>("Main Camera").played);
 		Host.Level(2);
-		Host.Click("catapult");
-		Assert.Equal("catapult", Host.Get<AudioSource>("Main Camera").played.Single().name);
-		Assert.False(scoop.canShoot);
-		Host.Click("scoop");
-		Host.Feed("wait 10");
-		Assert.Equal(0, Host.Named("scoop").transform.rotation.eulerAngles.x);
-		Assert.Equal(3, game.ballsLeft);
+		Assert.StartsWith("[2]", Host.Click("catapult"));
+		Assert.Empty(Host.Get<AudioSource>("Main Camera").played);
+		Assert.StartsWith("scoop\n", Host.Click("scoop"));
+		Assert.Equal(new[] { "catapult", "catapult" }, Host.Get<AudioSource>("Main Camera").played.Select(c => c.name));
+		Assert.InRange(Host.Named("scoop").transform.rotation.eulerAngles.x, 1, 90);
 	}
 
 	[Fact]

@@ -8,8 +8,10 @@ public class StartTests
 	public void StartCommandEndsOnTheMenuWithTheLaunchSettingsSaved()
 	{
 		Host.Begin();
-		string output = Host.Feed("wait 1000");
-		Assert.StartsWith("[MainMenu]", output);
+		Assert.StartsWith("[splash] cam none | gui: texture splash_logo |", Host.Feed("wait 100"));
+		Assert.StartsWith("[splash2] cam none | gui: texture splash2_logo |", Host.Feed("wait 100"));
+		Assert.StartsWith("[MenuScene]", Host.Feed("wait 100"));
+		Assert.StartsWith("[MainMenu]", Host.Feed("wait 700"));
 		string saved = File.ReadAllText(PlayerPrefs.path);
 		for (int n = 1; n <= 20; n++) Assert.Contains("\n" + n + "=0\n", "\n" + saved);
 		Assert.Contains("Volume=100", saved);
@@ -23,7 +25,7 @@ public class StartTests
 		Host.Begin();
 		PlayerPrefs.SetInt("3", 500);
 		PlayerPrefs.SetInt("Highest Level", 7);
-		Assert.StartsWith("[SplashScreen]", Host.Feed("wait 500"));
+		Assert.StartsWith("[MenuScene]", Host.Feed("wait 500"));
 		Assert.StartsWith("[MainMenu]", Host.Feed("wait 500"));
 		Assert.Equal(0, PlayerPrefs.GetInt("3"));
 		Assert.Equal(7, PlayerPrefs.GetInt("Highest Level"));
