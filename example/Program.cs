@@ -80,6 +80,7 @@ public static class Program
 				bool hit = w[0] == "hit";
 				Engine.Send(a, hit ? "OnCollisionEnter" : "OnTriggerEnter", hit ? new Collision(c, point, (pa - pc).normalized) : (object)c.collider);
 				Engine.Send(c, hit ? "OnCollisionEnter" : "OnTriggerEnter", hit ? new Collision(a, point, (pc - pa).normalized) : (object)a.collider);
+				if (hit) foreach (var b in new[] { a.rigidbody, c.rigidbody }) b?.WakeUp();
 				return true;
 			case "rest" when w.Length == 5 && Named(w[1]) != null:
 				GameObject body = Named(w[1]);

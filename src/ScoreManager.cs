@@ -8,8 +8,8 @@ using UnityEngine;
 using UnityScript.Lang;
 
 /// <summary>
-/// One component acts as a wall or a pickup depending on the flags. CurrentScore is static and
-/// shared by every instance.
+/// One component acts as a wall or a pickup depending on the flags. Points go to the shared
+/// wall.CurrentScore, the score that is shown and saved.
 /// </summary>
 [Serializable]
 public class ScoreManager : MonoBehaviour
@@ -66,7 +66,7 @@ public class ScoreManager : MonoBehaviour
 			// once, the first frame it reads true.
 			if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(gameObject.GetComponent("wall"), "destroy")) && !gave)
 			{
-				CurrentScore += Points;
+				wall.CurrentScore += Points;
 				gave = true;
 			}
 		}
@@ -77,7 +77,7 @@ public class ScoreManager : MonoBehaviour
 				transform.Rotate(0, 0, 100 * Time.deltaTime);
 				if (Picked && !gave)
 				{
-					CurrentScore += Points;
+					wall.CurrentScore += Points;
 					gave = true;
 				}
 			}

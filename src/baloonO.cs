@@ -13,7 +13,7 @@ public class baloonO : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start()
 	{
-		baloonScript.Picked = false; // We hit ballon when this is true
+		baloonScriptO.Picked = false; // We hit ballon when this is true
 		startPosition = transform.position;
 	
 		Vector3 pos = GameObject.Find("box_place").transform.position; // Place before balloon to be filled with balls
@@ -26,7 +26,7 @@ public class baloonO : MonoBehaviour {
 	// Reset balloon when he miss him or flys away
 	public virtual void  ResetBallon()
 	{
-		baloonScript.Picked = false;
+		baloonScriptO.Picked = false;
 		// The old basket is destroyed, even one already released, before a fresh one is made.
 		Destroy(basket); // Again Reset basket
 		transform.position = startPosition;
@@ -50,9 +50,9 @@ public class baloonO : MonoBehaviour {
 			transform.position = pos;
 		}
 
-		if(baloonScript.Picked) // We hit balloon
+		if(baloonScriptO.Picked) // We hit balloon
 		{
-			baloonScript.Picked = false;
+			baloonScriptO.Picked = false;
 			basket.transform.parent = null; // No longer have a parent. Move free.
 			basket.rigidbody.isKinematic = false;
 			basket.rigidbody.useGravity = true;
@@ -62,7 +62,7 @@ public class baloonO : MonoBehaviour {
 		// y rises only while flying away, so this reset follows a hit.
 		if(transform.position.y>25) // If we miss, after 25 y axis, Reset balloon.
 		{
-			baloonScript.Picked = false;
+			baloonScriptO.Picked = false;
 			ResetBallon();
 			
 		}
@@ -79,10 +79,10 @@ public class baloonO : MonoBehaviour {
 	
 	public virtual void  OnCollisionEnter( Collision collision  )
 	{		
-		// FindWithTag returns a single object, so only that one tagged ball counts as a hit.
-		if(collision.gameObject == GameObject.FindWithTag("ball"))
+		// Any ball counts as a hit.
+		if(collision.gameObject.tag == "ball")
 		{
-			baloonScript.Picked = true; // We hit baloon
+			baloonScriptO.Picked = true; // We hit baloon
 			print("Collision ith ballon and ball");
 		}
 	}

@@ -21,7 +21,7 @@ public class baloonScriptO : MonoBehaviour {
 	// This is called when the object started to be colided with the GameObject named baloon
 	void OnCollisionEnter(Collision collision) {
 		// collision holds a reference to whatever happened to collide with the baloon
-		if (collision.gameObject == GameObject.FindWithTag("ball")) {
+		if (collision.gameObject.tag == "ball") {
 		
 				Picked = true;
 				print("True");

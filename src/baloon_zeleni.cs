@@ -25,6 +25,7 @@ public class baloon_zeleni : MonoBehaviour {
 	 rotationSpeed = 25;
 	startPosition =transform.position;
 	Picked = false;
+	baloon2Script.Picked = false;
 	// The scene needs an object named box_place2, or Find returns null and Start throws.
 	Vector3 basketPosition = GameObject.Find("box_place2").transform.position;//finding the Box GameObject on the map
 	basket_Z = (GameObject)Instantiate(baloon_box_Z, basketPosition, Quaternion.identity);//copy the Box on its same place
@@ -62,12 +63,13 @@ public class baloon_zeleni : MonoBehaviour {
 		}
 	checkPosition();
 	
-	// Picked only lasts one frame, so the basket is released once and then flyaway takes over.
-	if(Picked)
+	// Picked, or a hit on the basket, only lasts one frame, so the basket is released once and then flyaway takes over.
+	if(Picked || baloon2Script.Picked)
 		
 		{
 			
 			Picked = false;
+			baloon2Script.Picked = false;
 			basket_Z.transform.parent= null;
 			basket_Z.rigidbody.isKinematic = false;
 			

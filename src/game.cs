@@ -282,6 +282,7 @@ public class game : MonoBehaviour {
 		arrayWalls=GameObject.FindGameObjectsWithTag("wall");
 		wallNo = arrayWalls.Length;
 		ballsLeft= ballsPerLevel;
+		wall.CurrentScore = 0;
 		levelLoad = false;
 		drew_end_level.playSad = false;
 		drew_end_level.playHappy = false;

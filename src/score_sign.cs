@@ -6,7 +6,7 @@ public class score_sign : MonoBehaviour {
 
 	
 	public virtual void Update (){
-		// Shows wall.CurrentScore every frame, not simple_ball.CurrentScore.
+		// Shows wall.CurrentScore every frame.
 		LevelNumber_text.text = wall.CurrentScore.ToString();
 	}
 	

@@ -15,10 +15,10 @@ public class simple_ball : MonoBehaviour {
 	public virtual void Awake (){cPos = transform.position;}
 	
 	/// <summary>
-	/// Adds Points to the shared static total once, on this block's first frame.
+	/// Adds Points to the shown wall.CurrentScore once, after the ball has hit this block.
 	/// </summary>
-	public virtual void Update (){if (!gave) {
-			CurrentScore += Points;
+	public virtual void Update (){if (Picked && !gave) {
+			wall.CurrentScore += Points;
 			gave = true;
 		}}
 	
@@ -40,7 +40,7 @@ public class simple_ball : MonoBehaviour {
 	
 	}
 		else if (_switch1 == "Terrain") {
-	 // gave is true after the first Update, so this guards only contacts before then.
+	 // gave is true once the ball's hit has scored, so the terrain counts only after that.
 	 if(gave) {
 		audio.PlayOneShot(DropSound);
 				Quaternion tq = this.transform.rotation;

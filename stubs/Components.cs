@@ -41,6 +41,9 @@ namespace UnityEngine
 
 		public bool IsSleeping() => sleeping;
 
+		/// <summary>A contact wakes the body.</summary>
+		public void WakeUp() => sleeping = false;
+
 		/// <summary>The host puts a body to rest.</summary>
 		public void Sleep()
 		{

@@ -11,7 +11,6 @@ public class ExtrasTests
 	public void PickupCollectsOnceFromABallOrBlockThenLosesItsScript()
 	{
 		Host.Level(2);
-		wall.CurrentScore = 0;
 		Host.Feed("trigger pickup terrain", "wait");
 		Assert.True(Host.Get<Renderer>("pickup").enabled);
 		Assert.Contains("score_sign=50 ", Host.Feed("trigger pickup ball(Clone)", "trigger pickup wall1", "wait"));
@@ -29,9 +28,7 @@ public class ExtrasTests
 	public void ScoreManagerScoresAKnockedOutWallAndCollectsAsAPickup()
 	{
 		Host.Level(2);
-		ScoreManager.CurrentScore = 0;
-		Host.Feed("rest wall1 0 0.5 20", "wait 3");
-		Assert.Equal(100, ScoreManager.CurrentScore);
+		Assert.Contains("score_sign=200 ", Host.Feed("rest wall1 0 0.5 20", "wait 3"));
 		float spin = Host.Named("star").transform.rotation.eulerAngles.z;
 		Host.Feed("hit star terrain", "hit star terrain", "wait");
 		Assert.Equal(new[] { "drop", "drop" }, Host.Get<AudioSource>("star").played.Select(c => c.name));
@@ -39,22 +36,22 @@ public class ExtrasTests
 		Host.Feed("hit star ball(Clone)", "hit star ball(Clone)", "wait");
 		Assert.Equal("collect", Host.Get<AudioSource>("star").played.Last().name);
 		Assert.False(Host.Get<Renderer>("star").enabled);
-		Assert.Equal(130, ScoreManager.CurrentScore);
+		Assert.Equal(230, wall.CurrentScore);
 		Host.Feed("wait 51");
 		Assert.Null(Host.Get<ScoreManager>("star"));
 	}
 
 	[Fact]
-	public void SimpleBallScoresOnItsFirstFrameAndFallsWhenHit()
+	public void SimpleBallScoresOnceWhenHitAndFalls()
 	{
-		simple_ball.CurrentScore = 0;
 		Host.Level(2);
-		Host.Feed("wait 3");
-		Assert.Equal(10, simple_ball.CurrentScore);
-		Host.Feed("hit simple_ball ball(Clone)", "hit simple_ball ball(Clone)");
+		Assert.Contains("score_sign=0 ", Host.Feed("hit simple_ball terrain", "wait 3"));
+		Assert.Empty(Host.Get<AudioSource>("simple_ball").played);
+		Assert.Contains("score_sign=10 ", Host.Feed("hit ball(Clone) simple_ball", "hit ball(Clone) simple_ball", "wait"));
 		Assert.Single(Host.Get<AudioSource>("simple_ball").played);
-		Assert.True(Host.Get<Rigidbody>("simple_ball").useGravity);
-		Host.Feed("hit simple_ball terrain");
+		Host.Feed("wait 24");
+		Assert.True(Y("simple_ball") < 1.5f);
+		Assert.Contains("score_sign=10 ", Host.Feed("hit simple_ball terrain", "wait"));
 		Assert.Equal(2, Host.Get<AudioSource>("simple_ball").played.Count);
 	}
 
@@ -79,33 +76,40 @@ public class ExtrasTests
 	}
 
 	[Fact]
-	public void FixedStepBalloonCountsOnlyTheTaggedBall()
+	public void FixedStepBalloonDropsItsBasketForEveryBall()
 	{
 		Host.Level(2);
+		Host.Feed(Host.Shot);
 		float z = Host.Named("baloon").transform.position.z;
 		Host.Feed("hit baloon terrain", "wait 10");
 		Assert.Equal(z + 0.1f, Host.Named("baloon").transform.position.z, 3);
 		Assert.NotNull(Host.Named("basket(Clone)").transform.parent);
-		Assert.Contains("True", Host.Feed("hit basket(Clone) ball(Clone)"));
-		Assert.True(baloonScriptO.Picked);
+		Assert.Contains("True", Host.Feed("hit basket(Clone) ball(Clone)", "wait 10"));
+		Assert.Null(Host.Named("basket(Clone)").transform.parent);
+		Assert.True(Y("basket(Clone)") < 7.9f);
+		Assert.InRange(Y("baloon"), 10.9f, 11.1f);
+		Host.Feed("wait 150");
+		Assert.NotNull(Host.Named("basket(Clone)").transform.parent);
+		Host.Feed(Host.Shot);
 		Assert.Contains("Collision ith ballon and ball", Host.Feed("hit baloon ball(Clone)", "wait 10"));
 		Assert.Null(Host.Named("basket(Clone)").transform.parent);
-		Assert.InRange(Y("baloon"), 10.9f, 11.1f);
 	}
 
 	[Fact]
-	public void GreenBalloonDropsItsBasketOnSpace()
+	public void GreenBalloonDropsItsBasketWhenHitOrOnSpace()
 	{
 		Host.Level(2);
-		baloon2Script.Picked = false;
-		Host.Feed("hit green_basket(Clone) terrain");
-		Assert.True(baloon2Script.Picked);
 		var basket = Host.Named("green_basket(Clone)");
-		Host.Feed("key space", "wait 10");
+		Host.Feed("hit green_basket(Clone) ball(Clone)", "wait 10");
 		Assert.Null(basket.transform.parent);
 		Assert.Equal(0.3f, basket.GetComponent<TrailRenderer>().time);
 		Assert.True(basket.transform.position.y < 10);
 		Assert.True(Y("green_baloon") > 12.3f);
+		Host.Feed("wait 330");
+		var next = Host.Named("green_basket(Clone)");
+		Assert.NotSame(basket, next);
+		Host.Feed("key space", "wait 10");
+		Assert.Null(next.transform.parent);
 	}
 
 	[Fact]

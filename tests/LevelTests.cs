@@ -129,11 +129,10 @@ public class LevelTests
 	public void BlocksCountOnceWhenKnockedOutAndSoundByWhatHitsThem()
 	{
 		Host.Level(2);
-		wall.CurrentScore = 0;
 		Host.Feed("rest wall1 0 0.6 12.1", "wait 2");
 		Assert.Equal(3, game.wallNo);
 		Assert.Contains("forms_left_sign=2 ", Host.Feed("rest wall1 0 0.5 12.3", "wait 5"));
-		Assert.Equal(100, wall.CurrentScore);
+		Assert.Equal(200, wall.CurrentScore);
 		var sound = Host.Get<AudioSource>("wall2");
 		Host.Feed("hit wall2 ball(Clone)", "hit wall2 ball(Clone)");
 		Assert.StartsWith("bounce", sound.played.Single().name);
@@ -145,10 +144,11 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void ClearingLevelOneSavesItsBestAndOpensLevelTwo()
+	public void ClearingLevelOneAfterARestartSavesOnlyTheNewBestAndOpensLevelTwo()
 	{
-		wall.CurrentScore = 0;
 		Host.Level(1);
+		Host.Feed("trigger pickup ball(Clone)", "wait");
+		Assert.Contains("score_sign=0 ", Host.Click("restart_icon"));
 		Assert.Contains("texture help, [close]", Host.Feed("wait"));
 		Host.Feed("point 359 118", "press", "wait", "release", "wait");
 		Host.Feed(Host.Shot);
@@ -158,9 +158,9 @@ public class LevelTests
 		Assert.False(Host.Get<AudioSource>("music").isPlaying);
 		Assert.Equal("level_won", Host.Get<AudioSource>("Main Camera").played.Last().name);
 		Assert.StartsWith("[2]", Host.Feed("point 354 197", "press", "wait"));
-		Assert.Equal(300, PlayerPrefs.GetInt("1"));
+		Assert.Equal(400, PlayerPrefs.GetInt("1"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Highest Level"));
-		Assert.Contains("Total_white \"300\"", Host.Feed("release", "wait"));
+		Assert.Contains("Total_white \"400\"", Host.Feed("release", "wait"));
 		Assert.DoesNotContain("texture help", Host.Feed("wait"));
 	}
 
