@@ -113,6 +113,15 @@ public static class Scenes
 		slider.minX = -3;
 		slider.maxX = 3;
 		Make("options_saver", -100, 0, 0).AddComponent<OptionsSaver>();
+		Solid("sound_button", -102, -1, 0, 3, 1, 0.2f).AddComponent<OptionsButton>().isSound = true;
+		Solid("fullscreen_button", -98, -1, 0, 3, 1, 0.2f).AddComponent<OptionsButton>().isFullscreen = true;
+		foreach (var (width, height, x) in new[] { (1024, 768, -102), (720, 540, -98) })
+		{
+			var resolution = Solid("resolution_" + width + "x" + height, x, -2.5f, 0, 3, 1, 0.2f).AddComponent<OptionsButton>();
+			resolution.isResolution = true;
+			resolution.width = width;
+			resolution.height = height;
+		}
 		var link = Solid("pellavio", -50, 0, 0, 4, 1, 0.2f).AddComponent<pellavio>();
 		link.materials = Materials("pellavio", "pellavio_hover");
 		link.myClip = Clip("menu_hover");

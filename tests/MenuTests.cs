@@ -96,24 +96,28 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void OptionsSaverSavesOnceAndAppliesOnlyAFullResolution()
+	public void OptionsButtonsSaveTheSoundAndApplyOnlyAFullResolution()
 	{
 		Menu();
-		OptionsSaver.res1 = 1280.9f;
-		OptionsSaver.res2 = 0;
-		OptionsSaver.snds = true;
-		OptionsSaver.save = true;
-		Assert.Contains("1280.9*0 and fs: False and sounds: True", Host.Feed("wait"));
-		Assert.Equal(1280, PlayerPrefs.GetInt("Resolution1"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Sounds"));
+		Host.Click("Options");
+		Assert.Contains("0*0 and fs: False and sounds: False", Host.Click("sound_button"));
+		Assert.Equal("false", PlayerPrefs.GetString("sound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Sounds"));
+		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal(720, Screen.width);
-		Assert.False(OptionsSaver.save);
-		OptionsSaver.res2 = 800;
-		OptionsSaver.fullscr = true;
-		OptionsSaver.save = true;
+		Host.Click("Back_options");
+		Host.Click("NewGame");
+		Assert.True(Host.Get<AudioSource>("music").mute);
+		Application.LoadLevel("MainMenu");
 		Host.Feed("wait");
-		Assert.Equal(1280, Screen.width);
-		Assert.Equal(800, Screen.height);
+		Host.Click("Options");
+		Assert.Contains("and sounds: True", Host.Click("sound_button"));
+		Assert.Equal("true", PlayerPrefs.GetString("sound"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Sounds"));
+		Assert.Contains("1024*768 and fs: False and sounds: True", Host.Click("resolution_1024x768"));
+		Assert.Equal(1024, Screen.width);
+		Assert.Equal(768, Screen.height);
+		Assert.Contains("1024*768 and fs: True", Host.Click("fullscreen_button"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Fullscreen"));
 	}
 
