@@ -79,7 +79,11 @@ namespace UnityEngine
 				float m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
 				// A pitch of ±90 reads as exactly that, with the roll folded into the yaw and a roll of 0.
 				if (Math.Abs(m12) > 0.999999f)
-					return new Vector3(Deg(-Math.Sign(m12) * Math.PI / 2), Deg(Math.Atan2(-Math.Sign(m12) * 2 * (x * y - w * z), 1 - 2 * (y * y + z * z))), 0);
+				{
+					float m00 = 1 - 2 * (y * y + z * z), m01 = 2 * (x * y - w * z);
+					int pitchSign = -Math.Sign(m12);
+					return new Vector3(Deg(pitchSign * Math.PI / 2), Deg(Math.Atan2(pitchSign * m01, m00)), 0);
+				}
 				double pitch = Math.Asin(Math.Max(-1, Math.Min(1, -m12)));
 				return new Vector3(Deg(pitch), Deg(Math.Atan2(m02, m22)), Deg(Math.Atan2(m10, m11)));
 			}
