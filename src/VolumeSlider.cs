@@ -26,6 +26,8 @@ public class VolumeSlider : MonoBehaviour {
         
       // One volume percent in local x units. For example, a width of 2 gives 0.02 per percent.
       sliderOnePercent = sliderWidth/100;     
+      if(maxX<minX)
+         sliderOnePercent = -sliderOnePercent; // the knob moves from minX toward maxX either way
       // A saved value overrides the Inspector default. The int cast truncates, so 99.7 is stored
       // and loaded as 99.
       volume = PlayerPrefs.GetInt("Volume", (int)volume); // read volume from pref

@@ -41,7 +41,7 @@ public class WriteReadFile : MonoBehaviour {
       
       while((textIn=sr.ReadLine())!=null)
       {            
-         Debug.Log("pth="+filepathIncludingFileName);
+         Debug.Log(textIn);
       }
       
       sr.Close();

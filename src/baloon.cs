@@ -111,9 +111,12 @@ public class baloon : MonoBehaviour {
 	
    public virtual void  OnCollisionEnter( Collision collision  )
    {		
-         // Any collision sets the shared flag, not only a ball.
+         // Only a ball sets the shared flag.
+         if(collision.gameObject.tag == "ball")
+         {
          baloonScript.Picked = true; // We hit baloon
          print("Collision ith ballon and ball");
+         }
    }
 	
 	

@@ -19,7 +19,8 @@ public class baloon2Script : MonoBehaviour {
 	// When balloon is hit
 	public virtual void  OnCollisionEnter( Collision collision  )
 	{		
-         // Any collision sets Picked, which is static and shared by all instances.
+         // A ball sets Picked, which is static and shared by all instances.
+         if(collision.gameObject.tag == "ball")
          Picked = true;
 	}
 	

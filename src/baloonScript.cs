@@ -19,7 +19,8 @@ public class baloonScript : MonoBehaviour {
 	// When balloon is hit
 	public virtual void  OnCollisionEnter( Collision collision  )
 	{		
-         // Any collision sets Picked. It is static and read by every balloon script.
+         // A ball sets Picked. It is static and read by every balloon script.
+         if(collision.gameObject.tag == "ball")
          Picked = true;
 	}
 	

@@ -84,9 +84,8 @@ public class cam : MonoBehaviour {
 		GUI.matrix = Matrix4x4.Scale(new Vector3(Screen.width/720.0f,Screen.height/540.0f, 1.0f));
 		if(mx>Screen.width-100 && tObject==null && my < (Screen.height-100)){
 		
-			// The y uses real screen height inside the scaled matrix, so its position shifts with
-			// resolution.
-			GUI.Label(new Rect(720-51,(Screen.height/2)-(Screen.height/4),41,257),"","scright");
+			// Laid out in the 720x540 GUI space like the x, so the matrix scales it to the screen.
+			GUI.Label(new Rect(720-51,(540/2)-(540/4),41,257),"","scright");
 		
 	}
 		

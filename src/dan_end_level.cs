@@ -40,8 +40,7 @@ IEnumerator playHappyAnimation () {
 		animation.wrapMode = WrapMode.Once;
 		animation["happy"].speed = 1;
 		animation.PlayQueued("happy");
-		// This waits for the default clip's length, which need not match the length of happy.
-		yield return new WaitForSeconds(animation.clip.length);
+		yield return new WaitForSeconds(animation["happy"].length);
 		animation.CrossFade("idle");
 		animation.wrapMode = WrapMode.Loop;
 		animation.PlayQueued("idle");
@@ -52,7 +51,7 @@ IEnumerator playSadAnimation () {
 		animation.wrapMode = WrapMode.Once;
 		animation["next_time"].speed = 1;
 		animation.PlayQueued("next_time");
-		yield return new WaitForSeconds(animation.clip.length);
+		yield return new WaitForSeconds(animation["next_time"].length);
 		animation.CrossFade("idle");
 		animation.wrapMode = WrapMode.Loop;
 		animation.PlayQueued("idle");

@@ -99,11 +99,12 @@ public class game : MonoBehaviour {
 			// Final check starts only after the last ball has stopped.
 			if (ballsLeft == 0)
 				if (check == false && levelWon == false && ball.isMoving == false)
+				{
 				 	check = true;
 			
-			//wait four shots before chekcking is levelcompleted.. & is game over..
-			if (check) //wait
-				StartCoroutine(  CheckWithDelay() );
+					//wait four shots before chekcking is levelcompleted.. & is game over..
+					StartCoroutine(  CheckWithDelay() );
+				}
 			
 			// While balls remain, the level is won as soon as wallNo hits zero.
 			if (check == false && gameOver == false && levelWon == false && ball.isMoving == false) CheckWon();
@@ -219,8 +220,8 @@ public class game : MonoBehaviour {
 						levelLoad = true;
 						//calculate next level
 						nextLevel = CurrentLevel +1;
-						drew_end_level.playSad = false;
-						dan_end_level.playHappy = false;
+						drew_end_level.playHappy = false;
+						dan_end_level.playSad = false;
 						
 						//add score to each level
 						CurrLevelString = CurrentLevel.ToString();
@@ -250,6 +251,9 @@ public class game : MonoBehaviour {
 									// The destroy is deferred, so the rest of this block still
 									// runs.
 									Destroy(gameObject);
+									CurrLevelString = CurrentLevel.ToString();
+									if ((PlayerPrefs.GetInt(CurrLevelString)) < wall.CurrentScore)
+										PlayerPrefs.SetInt(CurrLevelString,wall.CurrentScore);
 									wall.CurrentScore = 0;
 									TotalScore = 0;
 									drew_end_level.playSad = false;

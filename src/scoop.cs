@@ -137,6 +137,9 @@ public class scoop : MonoBehaviour {
 		object whole = Boo.Lang.Runtime.RuntimeServices.Invoke(typeof(UnityScript.Lang.UnityBuiltins), "parseInt", new object[] { Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", x, 5) });
 		object rounded = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", whole, 5);
 		bool roundUp = Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", remainder, 2.5f));
+		// Below zero the remainder is negative, e.g. -23 gives -3, so -20 steps down to -25.
+		bool roundDown = Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", remainder, -2.5f));
+		if (roundDown) return Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", rounded, -5);
 		return roundUp ? Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", rounded, 5) : rounded;
 	}
 	

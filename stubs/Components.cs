@@ -191,6 +191,7 @@ namespace UnityEngine
 	{
 		public string name;
 		public float speed = 1;
+		public float length;
 	}
 
 	/// <summary>Holds a state for each clip the host adds, and the clip asked for last; a scene load plays the default clip.</summary>
@@ -203,7 +204,7 @@ namespace UnityEngine
 
 		public void AddClip(AnimationClip clip, string name)
 		{
-			states[name] = new AnimationState { name = name };
+			states[name] = new AnimationState { name = name, length = clip.length };
 			if (this.clip == null) this.clip = clip;
 		}
 

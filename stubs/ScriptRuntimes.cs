@@ -25,6 +25,7 @@ namespace Boo.Lang.Runtime
 				case "op_Division": return a / b;
 				case "op_Modulus": return a % b;
 				case "op_GreaterThanOrEqual": return a >= b;
+				case "op_LessThanOrEqual": return a <= b;
 			}
 			throw new ArgumentException("No operator " + operatorName);
 		}

@@ -71,8 +71,8 @@ public class ExtrasTests
 		Assert.True(Y("baloon") < 12);
 		Host.Feed("rest baloon 0 10 50.1", "wait");
 		Assert.Equal(-5, Host.Named("baloon").transform.position.z, 1);
-		Host.Feed("hit basket(Clone) terrain", "wait 2");
-		Assert.Null(Host.Named("basket(Clone)").transform.parent);
+		Host.Feed("hit basket(Clone) terrain", "hit baloon terrain", "wait 2");
+		Assert.NotNull(Host.Named("basket(Clone)").transform.parent);
 	}
 
 	[Fact]
@@ -175,6 +175,6 @@ public class ExtrasTests
 		Assert.Contains("Path=testWrite.txt", Host.Feed("key r", "wait"));
 		Assert.Equal(new[] { "Line to write", "Another Line" }, File.ReadAllLines("testWrite.txt"));
 		string read = Host.Feed("key f", "wait");
-		Assert.Equal(2, read.Split('\n').Count(l => l == "pth=testWrite.txt"));
+		Assert.StartsWith("Line to write\nAnother Line\n", read);
 	}
 }

@@ -202,6 +202,7 @@ public class LevelTests
 		Host.Feed(Host.Shot);
 		Assert.Contains("gcomplete, [playagain]", RestAllBlocks());
 		Assert.Contains("[MainMenu]", Host.Feed("point 354 197", "press", "wait"));
+		Assert.Equal(700, PlayerPrefs.GetInt("20"));
 		Assert.Equal(0, game.TotalScore);
 		Assert.Equal(0, wall.CurrentScore);
 	}

@@ -86,12 +86,19 @@ public class MenuTests
 		Application.LoadLevel("MainMenu");
 		Host.Feed("wait 2");
 		Assert.Equal(0.6f, Host.Named("volume_knob").transform.localPosition.x, 3);
+		Assert.Equal(0.6f, AudioListener.volume, 3);
 		Host.Click("Options");
 		Host.Feed("point volume_knob", "press", "axis -1", "wait 2");
 		Assert.Equal(46, PlayerPrefs.GetInt("Volume"));
 		Assert.Equal(0.46f, AudioListener.volume, 3);
 		Host.Feed("wait 20", "axis 0", "release", "wait");
 		Assert.Equal(0, PlayerPrefs.GetInt("Volume"));
+		Assert.Equal(-3, Host.Named("volume_knob").transform.localPosition.x, 3);
+		var slider = Host.Get<VolumeSlider>("volume_knob");
+		slider.minX = 3;
+		slider.maxX = -3;
+		slider.Start();
+		Host.Feed("point volume_knob", "press", "axis 1", "wait 20", "axis 0", "release", "wait");
 		Assert.Equal(-3, Host.Named("volume_knob").transform.localPosition.x, 3);
 	}
 
