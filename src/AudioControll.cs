@@ -16,8 +16,4 @@ public class AudioControll : MonoBehaviour
 		float audioV = PlayerPrefs.GetInt("Volume");
 		AudioListener.volume = audioV / 100;
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

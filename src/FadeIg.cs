@@ -85,8 +85,4 @@ public class FadeIg : MonoBehaviour
 		fadeOut();
 		calledFromMenu = true;
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -114,8 +114,4 @@ public class ForceSlider : MonoBehaviour
 			soundplayed = false;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

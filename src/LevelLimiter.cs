@@ -21,8 +21,4 @@ public class LevelLimiter : MonoBehaviour
 			transform.position = new Vector3(transform.position.x, 50, transform.position.z);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -64,8 +64,4 @@ public class LevelSelector : MonoBehaviour
 			yield return async;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

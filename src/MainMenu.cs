@@ -23,10 +23,6 @@ public class MainMenu : MonoBehaviour
 	
 	public AudioClip myClip;
 	
-	public MainMenu()
-	{
-	}
-	
 	public virtual void OnMouseOver()
 	{
 		renderer.material = materials[1];
@@ -118,9 +114,5 @@ public class MainMenu : MonoBehaviour
 			Cam.transform.position = temp;
 			PlayerPrefs.SetInt("goToLevelSelect", 0);
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

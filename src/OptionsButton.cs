@@ -19,10 +19,6 @@ public class OptionsButton : MonoBehaviour
 	
 	public int height;
 	
-	public OptionsButton()
-	{
-	}
-	
 	/// <summary>
 	/// The sound button turns the saved "sound" that loadSettings reads off or on again. Sounds
 	/// always follows that setting.
@@ -52,9 +48,5 @@ public class OptionsButton : MonoBehaviour
 		}
 		OptionsSaver.snds = PlayerPrefs.GetString("sound") != "false";
 		OptionsSaver.save = true;
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -17,10 +17,6 @@ public class OptionsSaver : MonoBehaviour
 	
 	public static bool save;
 	
-	public OptionsSaver()
-	{
-	}
-	
 	/// <summary>
 	/// The static save flag is set elsewhere. This writes once and then clears it.
 	/// </summary>
@@ -50,9 +46,5 @@ public class OptionsSaver : MonoBehaviour
 			print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)res1, "*"), (object)res2), " and fs: "), (object)fullscr), " and sounds: "), (object)snds));
 			save = false;
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -15,10 +15,6 @@ public class PickUp : MonoBehaviour
 	
 	public Transform EffectPrefab;
 	
-	public PickUp()
-	{
-	}
-	
 	public virtual void Update()
 	{
 		transform.Rotate(0, 0, 100 * Time.deltaTime);
@@ -50,9 +46,5 @@ public class PickUp : MonoBehaviour
 				Destroy(this);
 			}
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

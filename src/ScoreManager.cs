@@ -54,10 +54,6 @@ public class ScoreManager : MonoBehaviour
 	
 	public int i;
 	
-	public ScoreManager()
-	{
-	}
-	
 	public virtual void Update()
 	{
 		if (isWall)
@@ -170,9 +166,5 @@ public class ScoreManager : MonoBehaviour
 			Vector3 pos = transform.position;
 			Instantiate(EffectPrefab, pos, rot);
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

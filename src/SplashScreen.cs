@@ -87,8 +87,4 @@ public class SplashScreen : MonoBehaviour
 		GUI.depth = drawDepth;
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -15,10 +15,6 @@ public class Trambuline : MonoBehaviour
 	
 	public AudioClip BounceClip;
 	
-	public Trambuline()
-	{
-	}
-	
 	/// <summary>
 	/// The collision only records the other object. The sound and effect run in the next Update at
 	/// its position then, and only the last collision in a frame gets them.
@@ -39,9 +35,5 @@ public class Trambuline : MonoBehaviour
 			Instantiate(EffectPrefab, pos, rot);
 			bounce = false;
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -221,6 +221,4 @@ public class scoop : MonoBehaviour {
 		limitAngle = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(round5(limitAngle));
 		limiter.transform.rotation = Quaternion.Euler(limitAngle, 0, 0);
 	}
-	
-	public virtual void Main (){}
 }

@@ -9,6 +9,4 @@ public class score_sign : MonoBehaviour {
 		// Shows wall.CurrentScore every frame.
 		LevelNumber_text.text = wall.CurrentScore.ToString();
 	}
-	
-	public virtual void Main (){}
 }

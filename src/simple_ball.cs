@@ -56,6 +56,4 @@ public class simple_ball : MonoBehaviour {
 	
 	
 	public virtual void OnCollisionExit (Collision collisionInfo){Picked = false;}
-	
-	public virtual void Main (){}
 }

@@ -25,6 +25,4 @@ public class splash2 : MonoBehaviour
     {
         GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), txtr);
     }
-
-    public virtual void Main() { }
 }

@@ -74,6 +74,4 @@ public class trampoline_aim : MonoBehaviour
             soundplayed = false;
         }
     }
-
-    public virtual void Main() { }
 }

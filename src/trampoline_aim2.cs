@@ -73,6 +73,4 @@ public class trampoline_aim2 : MonoBehaviour
             soundplayed = false;
         }
     }
-
-    public virtual void Main() { }
 }

@@ -214,6 +214,4 @@ public class wall : MonoBehaviour
             hitTerrain = true;
         }
     }
-
-    public virtual void Main() { }
 }

@@ -13,6 +13,4 @@ public class windmill : MonoBehaviour
         animation["idle"].speed = 0.3f;
         animation.Play("idle");
     }
-
-    public virtual void Main() { }
 }
