@@ -47,7 +47,7 @@ public class ForceSlider : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			Ray ray = mCam.camera.ScreenPointToRay(Input.mousePosition);
-			RaycastHit hit = default(RaycastHit);
+			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit))
 			{
 				if (hit.collider.gameObject.tag == "slider")

@@ -25,12 +25,12 @@ public class OptionsSaver : MonoBehaviour
 		if (save)
 		{
 			// PlayerPrefs has no bool type, so flags are stored as 1 or 0.
-			int intFullscreen = default(int);
+			int intFullscreen;
 			if (fullscr)
 				intFullscreen = 1;
 			else
 				intFullscreen = 0;
-			int intSounds = default(int);
+			int intSounds;
 			if (snds)
 				intSounds = 1;
 			else
@@ -43,7 +43,7 @@ public class OptionsSaver : MonoBehaviour
 			// 1280.9 becomes 1280.
 			if (res1 != 0 && res2 != 0)
 				Screen.SetResolution((int)res1, (int)res2, fullscr);
-			print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)res1, "*"), (object)res2), " and fs: "), (object)fullscr), " and sounds: "), (object)snds));
+			print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(res1, "*"), res2), " and fs: "), fullscr), " and sounds: "), snds));
 			save = false;
 		}
 	}

@@ -70,7 +70,7 @@ public class aim_slider : MonoBehaviour {
 		{
          // Only a click whose ray hits a collider tagged aimSlider starts a drag.
          Ray ray = mCam.camera.ScreenPointToRay(Input.mousePosition);
-         RaycastHit hit = new RaycastHit();
+         RaycastHit hit;
 
 			// we need to grab aim_slider
          if (Physics.Raycast(ray, out hit) && hit.collider.gameObject.tag == "aimSlider")

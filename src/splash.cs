@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 [AddComponentMenu("MenuPackage/SplashScene")]
@@ -15,7 +13,7 @@ public class splash : MonoBehaviour
     {
         // realtimeSinceStartup counts from app launch, not scene load, so this leaves after 2
         // seconds in total.
-        if (!(Time.realtimeSinceStartup <= 2f))
+        if (Time.realtimeSinceStartup > 2f)
         {
             Application.LoadLevel("splash2");
         }

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 [AddComponentMenu("MenuPackage/SplashScene")]
@@ -15,7 +13,7 @@ public class splash2 : MonoBehaviour
     {
         // This uses the same app-launch clock, so the screen lasts about 3 seconds after splash's
         // first 2.
-        if (!(Time.realtimeSinceStartup <= 5f))
+        if (Time.realtimeSinceStartup > 5f)
         {
             Application.LoadLevel("MenuScene");
         }

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class trampoline_aim : MonoBehaviour
@@ -38,7 +36,7 @@ public class trampoline_aim : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             Ray ray = mCam.camera.ScreenPointToRay(Input.mousePosition);
-            RaycastHit raycastHit = default(RaycastHit);
+            RaycastHit raycastHit;
             if (Physics.Raycast(ray, out raycastHit))
             {
                 if (raycastHit.collider.gameObject.tag == "Trampoline")
