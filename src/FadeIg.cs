@@ -39,10 +39,9 @@ public class FadeIg : MonoBehaviour
 		alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		// The clamp keeps alpha in 0 to 1, so the fade stops rather than overshooting.
 		alpha = Mathf.Clamp01(alpha);
-		float fader = alpha;
-		Color _color = GUI.color;
-		_color.a = fader;
-		GUI.color = _color;
+		Color color = GUI.color;
+		color.a = alpha;
+		GUI.color = color;
 		GUI.depth = drawDepth;
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
 	}

@@ -55,9 +55,8 @@ public class LevelSelector : MonoBehaviour
 	{
 		if (playable)
 		{
-			int currentSelection = -150;
 			Vector3 temp = Cam.transform.position;
-			temp.x = currentSelection;
+			temp.x = -150;
 			Cam.transform.position = temp;
 			// The scene name is the level number as text.
 			AsyncOperation async = Application.LoadLevelAsync(LevelNumber.ToString());

@@ -46,9 +46,8 @@ public class MainMenu : MonoBehaviour
 	{
 		if (isNewGame)
 		{
-			int currentSelection = -150;
 			Vector3 temp = Cam.transform.position;
-			temp.x = currentSelection;
+			temp.x = -150;
 			Cam.transform.position = temp;
 			AsyncOperation async = Application.LoadLevelAsync("1");
 			yield return async;
@@ -57,9 +56,8 @@ public class MainMenu : MonoBehaviour
 		{
 			if (isOptions)
 			{
-				int currentSelection = -100;
 				Vector3 temp = Cam.transform.position;
-				temp.x = currentSelection;
+				temp.x = -100;
 				Cam.transform.position = temp;
 			}
 			else
@@ -72,27 +70,24 @@ public class MainMenu : MonoBehaviour
 				{
 					if (isBack)
 					{
-						int currentSelection = 0;
 						Vector3 temp = Cam.transform.position;
-						temp.x = currentSelection;
+						temp.x = 0;
 						Cam.transform.position = temp;
 					}
 					else
 					{
 						if (isAbout)
 						{
-							int currentSelection = -50;
 							Vector3 temp = Cam.transform.position;
-							temp.x = currentSelection;
+							temp.x = -50;
 							Cam.transform.position = temp;
 						}
 						else
 						{
 							if (isLevels)
 							{
-								int currentSelection = 50;
 								Vector3 temp = Cam.transform.position;
-								temp.x = currentSelection;
+								temp.x = 50;
 								Cam.transform.position = temp;
 							}
 						}
@@ -108,9 +103,8 @@ public class MainMenu : MonoBehaviour
 		// menu load start at x 0.
 		if (PlayerPrefs.GetInt("goToLevelSelect") == 1)
 		{
-			int currentSelection = 50;
 			Vector3 temp = Cam.transform.position;
-			temp.x = currentSelection;
+			temp.x = 50;
 			Cam.transform.position = temp;
 			PlayerPrefs.SetInt("goToLevelSelect", 0);
 		}

@@ -37,9 +37,7 @@ public class PickUp : MonoBehaviour
 				audio.PlayOneShot(collectSound);
 				Picked = true;
 				renderer.enabled = false;
-				Quaternion rot = transform.rotation;
-				Vector3 pos = transform.position;
-				Instantiate(EffectPrefab, pos, rot);
+				Instantiate(EffectPrefab, transform.position, transform.rotation);
 				yield return new WaitForSeconds(audio.clip.length);
 				// This removes only this component; the GameObject stays, with its renderer
 				// hidden.

@@ -123,9 +123,7 @@ public class ScoreManager : MonoBehaviour
 				audio.PlayOneShot(collectSound);
 				Picked = true;
 				renderer.enabled = false;
-				Quaternion rot = transform.rotation;
-				Vector3 pos = transform.position;
-				Instantiate(EffectPrefab, pos, rot);
+				Instantiate(EffectPrefab, transform.position, transform.rotation);
 				yield return new WaitForSeconds(audio.clip.length);
 				Destroy(this);
 			}
@@ -143,18 +141,14 @@ public class ScoreManager : MonoBehaviour
 				audio.PlayOneShot(collectSound);
 				Picked = true;
 				renderer.enabled = false;
-				Quaternion rot = transform.rotation;
-				Vector3 pos = transform.position;
-				Instantiate(EffectPrefab, pos, rot);
+				Instantiate(EffectPrefab, transform.position, transform.rotation);
 				yield return new WaitForSeconds(audio.clip.length);
 				Destroy(this);
 			}
 			if (isWall && !Picked)
 			{
 				audio.PlayOneShot(DropSound);
-				Quaternion rot = transform.rotation;
-				Vector3 pos = transform.position;
-				Instantiate(EffectPrefab, pos, rot);
+				Instantiate(EffectPrefab, transform.position, transform.rotation);
 				Picked = true;
 			}
 		}
@@ -162,9 +156,7 @@ public class ScoreManager : MonoBehaviour
 		if (colider == "Terrain")
 		{
 			audio.PlayOneShot(DropSound);
-			Quaternion rot = transform.rotation;
-			Vector3 pos = transform.position;
-			Instantiate(EffectPrefab, pos, rot);
+			Instantiate(EffectPrefab, transform.position, transform.rotation);
 		}
 	}
 }

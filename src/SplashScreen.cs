@@ -80,10 +80,9 @@ public class SplashScreen : MonoBehaviour
 	{
 		alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		alpha = Mathf.Clamp01(alpha);
-		float fader = alpha;
-		Color _color = GUI.color;
-		_color.a = fader;
-		GUI.color = _color;
+		Color color = GUI.color;
+		color.a = alpha;
+		GUI.color = color;
 		GUI.depth = drawDepth;
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
 	}

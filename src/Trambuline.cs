@@ -30,9 +30,7 @@ public class Trambuline : MonoBehaviour
 		if (bounce)
 		{
 			audio.PlayOneShot(BounceClip);
-			Quaternion rot = @object.transform.rotation;
-			Vector3 pos = @object.transform.position;
-			Instantiate(EffectPrefab, pos, rot);
+			Instantiate(EffectPrefab, @object.transform.position, @object.transform.rotation);
 			bounce = false;
 		}
 	}

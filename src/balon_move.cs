@@ -8,9 +8,8 @@ public class balon_move : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start()
 	{
-      float temp = 0.5f;
       brojac=0;
-      MoveSpeed = temp;
+      MoveSpeed = 0.5f;
 	}
 	
 	// Update is called once per frame

@@ -90,13 +90,9 @@ public class baloon_zeleni : MonoBehaviour {
 		}
 		
 	if(flyaway){
-			float oldY = transform.position.y;
-			
-			float increasedY = oldY + 2 * Time.deltaTime;
-			
 			Vector3 cp = transform.position;
 			
-			cp.y = increasedY;
+			cp.y += 2 * Time.deltaTime;
 			
 			transform.position = cp;	
 			}
@@ -108,11 +104,9 @@ public class baloon_zeleni : MonoBehaviour {
 		if(!flyaway){	
 		// At 1 unit per second, a balloon starting at z 0 reaches the z 50 wrap after about 50
 		// seconds.
-		float oldZ = transform.position.z + 1 * Time.deltaTime;
-			
 			Vector3 cp = transform.position;
 			
-			cp.z = oldZ;
+			cp.z += 1 * Time.deltaTime;
 			
 			transform.position = cp;
 			}

@@ -20,7 +20,6 @@ public class cam : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		FreezeCam=false;
-		float tmp = transform.position.y;
 	}	
 	// Update is called once per frame
 	void Update () {
@@ -34,9 +33,8 @@ public class cam : MonoBehaviour {
 			// The camera follows only while the object is past left_edge, so it never goes left of
 			// that bound.
 			if ((tObject.transform.position.z <= left_edge)==false){
-				float tmp = tObject.transform.position.z;
 				Vector3 cp = transform.position;
-				cp.z = tmp;
+				cp.z = tObject.transform.position.z;
 				transform.position = cp;
 				}
 		
@@ -48,9 +46,8 @@ public class cam : MonoBehaviour {
 			if ((transform.position.z <= left_edge)==false)
 			transform.Translate(-20 * Time.deltaTime,0,0);
 			else{
-				float tmp = left_edge;
 				Vector3 cp = transform.position;
-				cp.z = tmp;
+				cp.z = left_edge;
 				transform.position = cp;
 			}
 		//desno max 80
@@ -58,9 +55,8 @@ public class cam : MonoBehaviour {
 			if((transform.position.z >= 80f) ==false)
 			transform.Translate(15 * Time.deltaTime,0,0);
 			else{
-				float tmp = 80f;
 				Vector3 cp = transform.position;
-				cp.z = tmp;
+				cp.z = 80f;
 				transform.position = cp;
 			}
 		}

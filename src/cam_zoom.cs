@@ -11,8 +11,6 @@ public class cam_zoom : MonoBehaviour {
 	
 	void Update () {
 	
-		bool True = true;
-	
 	// The middle mouse button toggles the zoom. Each press moves x by the zoom value or back
 	// again, so the two states stay paired.
 	if(Input.GetMouseButtonDown(2)){
@@ -20,24 +18,20 @@ public class cam_zoom : MonoBehaviour {
 				isZoomed = !isZoomed;
 		
 		
-		if(isZoomed == True){
+		if(isZoomed){
 		
-		float tmp = transform.position.x +zoom;
-			
 			Vector3 cp = transform.position;
 			
-			cp.x = tmp;
+			cp.x += zoom;
 			
 			transform.position = cp;	
 			}
 			
 		else{
 		
-		float tmp = transform.position.x -zoom;
-			
 			Vector3 cp = transform.position;
 			
-			cp.x = tmp;
+			cp.x -= zoom;
 			
 			transform.position = cp;	
 	}

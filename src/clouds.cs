@@ -11,11 +11,9 @@ public class clouds : MonoBehaviour {
 		// A cloud that passes z 50 jumps back to z -10, which makes it loop.
 		if ((transform.position.z>50)==true)
 		{
-			 float tmp= -10;
-			
 			Vector3 cp = transform.position;
 			
-			cp.z = tmp;
+			cp.z = -10;
 			
 			transform.position = cp;	
 		}

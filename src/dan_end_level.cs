@@ -12,7 +12,6 @@ public class dan_end_level : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		playHappy = false;
-		bool playAni = false;
 	}
 	
 	// Update is called once per frame

@@ -27,14 +27,11 @@ public class fire : MonoBehaviour {
 				if (hit.collider.gameObject.tag == "scoop")
 				{
 				if (game.gameOver==false &&game.levelWon==false && game.ballsLeft>0 && game.gameHelp == false){
-					var Check = true;
-					
 					// The sound plays even when scoop.canShoot is false.
 					kamera.audio.PlayOneShot(CatapultClip);
 					
 					if (scoop.canShoot){
 					
-						var Check1 = true;
 						scoop.canShoot = false;
 					// b is never assigned in this class, so tObject is set to whatever b holds.
 					cam.tObject = b;

@@ -71,8 +71,7 @@ public class game : MonoBehaviour {
 	void Start () {
 		gameOver = false;
 		levelWon = false;
-		GameObject[] arrayWalls = null;
-		arrayWalls=GameObject.FindGameObjectsWithTag("wall");
+		GameObject[] arrayWalls=GameObject.FindGameObjectsWithTag("wall");
 		soundplayed =false;
 		WinTime =0;
 		LooseTime =0;
@@ -158,9 +157,8 @@ public class game : MonoBehaviour {
 					if (soundplayed==false){
 						// soundplayed makes the camera lift and the sound run only once, since
 						// OnGUI is called many times per frame.
-						float tmp = kamera.transform.position.y +6;
 						Vector3 cp = kamera.transform.position;
-						cp.y = tmp;
+						cp.y += 6;
 						kamera.transform.position = cp;
 						
 							kamera.audio.PlayOneShot(LevelFailedClip);
@@ -198,9 +196,8 @@ public class game : MonoBehaviour {
 				if (soundplayed==false)
 				{
 					kamera.audio.PlayOneShot(LevelWonClip);
-					float tmp = kamera.transform.position.y +8;
 					Vector3 cp = kamera.transform.position;
-					cp.y = tmp;
+					cp.y += 8;
 					kamera.transform.position = cp;
 					drew_end_level.playHappy = true;
 					dan_end_level.playSad = true;
@@ -282,8 +279,7 @@ public class game : MonoBehaviour {
 		levelWon = false;
 		check = false;
 		startAngle = 0;
-		GameObject[] arrayWalls = null;
-		arrayWalls=GameObject.FindGameObjectsWithTag("wall");
+		GameObject[] arrayWalls=GameObject.FindGameObjectsWithTag("wall");
 		wallNo = arrayWalls.Length;
 		ballsLeft= ballsPerLevel;
 		wall.CurrentScore = 0;
@@ -301,14 +297,13 @@ public class game : MonoBehaviour {
 	/// Adds up the saved best scores for levels 1 to 20. For example, bests of 120 and 80 give 200.
 	/// </summary>
 	void loadTotalScore(){
-	bool True = true;
 		TotalScore = 0;
 		for (brojac=1;brojac<=20;brojac++){
 			
 			
 			brojacString = brojac.ToString();
 			
-			if ((PlayerPrefs.HasKey(brojacString))==True)
+			if (PlayerPrefs.HasKey(brojacString))
 				TotalScore = TotalScore + PlayerPrefs.GetInt(brojacString);
 			
 		}

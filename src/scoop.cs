@@ -45,22 +45,20 @@ public class scoop : MonoBehaviour {
 		// its trail meanwhile.
 		b.rigidbody.isKinematic = true;
 		b.transform.parent = this.gameObject.transform;
-		((TrailRenderer)b.GetComponent(typeof(TrailRenderer))).time = (float)0;
+		((TrailRenderer)b.GetComponent(typeof(TrailRenderer))).time = 0;
 		((game)GameObject.Find("game").GetComponent(typeof(game))).ResetGame();
 	}
 	
 	public virtual void Update (){
-		bool i = true;
-		
 		
 		if (Input.GetMouseButtonDown (0)) {
 			Ray sRay = mCam.camera.ScreenPointToRay (Input.mousePosition);
-			RaycastHit sHit = new RaycastHit();
+			RaycastHit sHit;
 			
 			if (Physics.Raycast (sRay, out sHit)) {
 				
 				if (sHit.collider.gameObject.tag == "limit") 
-				{	useLimit = i;
+				{	useLimit = true;
 					moveAimFromScoop = true;
 					aim_slider.move_aim_from_slider = false;
 					
@@ -117,7 +115,7 @@ public class scoop : MonoBehaviour {
 				b = (GameObject)Instantiate (this.ball, bPos, Quaternion.identity);
 				b.rigidbody.isKinematic = true;
 				b.transform.parent = this.gameObject.transform;
-				((TrailRenderer)b.GetComponent(typeof(TrailRenderer))).time = (float)0;
+				((TrailRenderer)b.GetComponent(typeof(TrailRenderer))).time = 0;
 				canShoot = true;
 			}
 		}

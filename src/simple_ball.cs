@@ -24,32 +24,25 @@ public class simple_ball : MonoBehaviour {
 	
 	public virtual void OnCollisionEnter (Collision collision){
 	string tag = collision.gameObject.tag;
-	{
-		string _switch1 = tag;
-		if (_switch1 == "ball" || _switch1 == "simple_ball") {
+		if (tag == "ball" || tag == "simple_ball") {
 	// Picked keeps repeated contacts from replaying the sound and effect; OnCollisionExit clears
 	// it.
 	if(!Picked){
 				audio.PlayOneShot(DropSound);
 				Picked = true;
-				Quaternion gQuat = this.transform.rotation;
-				Vector3 gVec3 = this.transform.position;
-				Instantiate(EffectPrefab, gVec3, gQuat);	
+				Instantiate(EffectPrefab, this.transform.position, this.transform.rotation);	
 				this.rigidbody.useGravity = true;	
 	}
 	
 	}
-		else if (_switch1 == "Terrain") {
+		else if (tag == "Terrain") {
 	 // gave is true once the ball's hit has scored, so the terrain counts only after that.
 	 if(gave) {
 		audio.PlayOneShot(DropSound);
-				Quaternion tq = this.transform.rotation;
-				Vector3 tt = this.transform.position;
-				Instantiate(EffectPrefab, tt, tq);	
+				Instantiate(EffectPrefab, this.transform.position, this.transform.rotation);	
 				this.rigidbody.useGravity = true;
 				Picked = true;
 				}
-	}
 	}
 	
 	}

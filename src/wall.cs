@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class wall : MonoBehaviour
@@ -98,8 +96,7 @@ public class wall : MonoBehaviour
     {
         i = UnityEngine.Random.Range(0, 8);
         {
-            int key = i;
-            if (key == 0)
+            if (i == 0)
             {
                 {
                     audio.PlayOneShot(bounce1);
@@ -108,7 +105,7 @@ public class wall : MonoBehaviour
             }
             else
             {
-                if (key == 1)
+                if (i == 1)
                 {
                     {
                         audio.PlayOneShot(bounce2);
@@ -117,7 +114,7 @@ public class wall : MonoBehaviour
                 }
                 else
                 {
-                    if (key == 2)
+                    if (i == 2)
                     {
                         {
                             audio.PlayOneShot(bounce3);
@@ -126,7 +123,7 @@ public class wall : MonoBehaviour
                     }
                     else
                     {
-                        if (key == 3)
+                        if (i == 3)
                         {
                             {
                                 audio.PlayOneShot(bounce4);
@@ -135,7 +132,7 @@ public class wall : MonoBehaviour
                         }
                         else
                         {
-                            if (key == 4)
+                            if (i == 4)
                             {
                                 {
                                     audio.PlayOneShot(bounce5);
@@ -144,7 +141,7 @@ public class wall : MonoBehaviour
                             }
                             else
                             {
-                                if (key == 5)
+                                if (i == 5)
                                 {
                                     {
                                         audio.PlayOneShot(bounce6);
@@ -153,7 +150,7 @@ public class wall : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (key == 6)
+                                    if (i == 6)
                                     {
                                         {
                                             audio.PlayOneShot(bounce7);
@@ -162,7 +159,7 @@ public class wall : MonoBehaviour
                                     }
                                     else
                                     {
-                                        if (key == 7)
+                                        if (i == 7)
                                         {
                                             {
                                                 audio.PlayOneShot(bounce8);
@@ -191,9 +188,7 @@ public class wall : MonoBehaviour
         if (tag == "ball" && !Picked)
         {
             playRandomEffect();
-            Quaternion rotation = transform.rotation;
-            Vector3 position = transform.position;
-            UnityEngine.Object.Instantiate(EffectPrefab, position, rotation);
+            Instantiate(EffectPrefab, transform.position, transform.rotation);
             Picked = true;
         }
         // Block-on-block drops repeat on every contact, while the terrain drop plays only once,
@@ -201,16 +196,12 @@ public class wall : MonoBehaviour
         if (tag == "wall" && Picked)
         {
             audio.PlayOneShot(DropSound);
-            Quaternion rotation2 = transform.rotation;
-            Vector3 position2 = transform.position;
-            UnityEngine.Object.Instantiate(EffectPrefab, position2, rotation2);
+            Instantiate(EffectPrefab, transform.position, transform.rotation);
         }
         if (tag == "Terrain" && !hitTerrain && Picked)
         {
             audio.PlayOneShot(DropSound);
-            Quaternion rotation3 = transform.rotation;
-            Vector3 position3 = transform.position;
-            UnityEngine.Object.Instantiate(EffectPrefab, position3, rotation3);
+            Instantiate(EffectPrefab, transform.position, transform.rotation);
             hitTerrain = true;
         }
     }
