@@ -21,7 +21,7 @@ public class SplashScreen : MonoBehaviour
 	
 	private bool fadeout;
 	
-	private int temp;
+	private int frameCount;
 
 	private int brojac;
 	
@@ -34,7 +34,7 @@ public class SplashScreen : MonoBehaviour
 		FadeOutAfter = 400;
 		alpha = 1f;
 		fadeDir = -1;
-		temp = 1;
+		frameCount = 1;
 	}
 	
 	public virtual void Start()
@@ -54,10 +54,10 @@ public class SplashScreen : MonoBehaviour
 		if (!fadeout)
 		{
 			fadeDir = -1;
-			// temp counts frames, so the fade-out starts after about 399 frames, whatever the
+			// Counting frames, not seconds, the fade-out starts after about 399 frames, whatever the
 			// frame rate.
-			++temp;
-			if (temp >= FadeOutAfter)
+			++frameCount;
+			if (frameCount >= FadeOutAfter)
 			{
 				fadeout = true;
 			}

@@ -9,7 +9,7 @@ public class Trambuline : MonoBehaviour
 	
 	public static float startBounce;
 	
-	private GameObject @object;
+	private GameObject bounceObject;
 	
 	public Transform EffectPrefab;
 	
@@ -22,7 +22,7 @@ public class Trambuline : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision other)
 	{
 		bounce = true;
-		@object = other.gameObject;
+		bounceObject = other.gameObject;
 	}
 	
 	public virtual void Update()
@@ -30,7 +30,7 @@ public class Trambuline : MonoBehaviour
 		if (bounce)
 		{
 			audio.PlayOneShot(BounceClip);
-			Instantiate(EffectPrefab, @object.transform.position, @object.transform.rotation);
+			Instantiate(EffectPrefab, bounceObject.transform.position, bounceObject.transform.rotation);
 			bounce = false;
 		}
 	}
