@@ -113,7 +113,7 @@ public class ScoreManager : MonoBehaviour
 		}
 	}
 	
-	public virtual System.Collections.IEnumerator OnCollisionEnter(Collision collision)
+	public virtual IEnumerator OnCollisionEnter(Collision collision)
 	{
 		string colider = collision.gameObject.tag;
 		if (colider == "ball" && !Picked)
